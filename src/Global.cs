@@ -104,6 +104,7 @@ public static class Global
 
     // Sound On/Off
     public static int SoundONOFF = 0;   // Sound 0 은 On, 1은 Off
+    public enum SoundValue { ON = 0, OFF = 1 }
 
 
     public static string EasyModePointArray = "";

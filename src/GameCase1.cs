@@ -242,7 +242,7 @@ public class GameCase1 : MonoBehaviour {
         }
         else
         {
-            PlayerPrefs.SetInt("DashPoint", 0);
+            PlayerPrefs.SetInt("DashPointNormal", 0);
             Global.GravityRun_Point_Normal = 0;
         }
 

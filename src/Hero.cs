@@ -390,8 +390,6 @@ public class Hero : MonoBehaviour
 
 
 
-            // The hit effect for good items is GoodEffect; the bad-item paths below also use
-            // GoodEffect, not BadEffect.
             Instantiate(GoodEffect, new Vector2(coll.gameObject.transform.position.x + 0.3f, coll.gameObject.transform.position.y), Quaternion.identity);
             Instantiate(_FlyObject, new Vector2(this.gameObject.transform.position.x + 1.3f, this.gameObject.transform.position.y + 0.7f), Quaternion.identity);
 
@@ -413,7 +411,7 @@ public class Hero : MonoBehaviour
             {
                 AudioSource.PlayClipAtPoint(Get_Bad_Sound, this.transform.position);
             }
-            Instantiate(GoodEffect, new Vector2(coll.gameObject.transform.position.x + 0.3f, coll.gameObject.transform.position.y), Quaternion.identity);
+            Instantiate(BadEffect, new Vector2(coll.gameObject.transform.position.x + 0.3f, coll.gameObject.transform.position.y), Quaternion.identity);
 
 
 
@@ -475,7 +473,7 @@ public class Hero : MonoBehaviour
             {
                 AudioSource.PlayClipAtPoint(Get_Bad_Sound, this.transform.position);
             }
-            Instantiate(GoodEffect, new Vector2(this.gameObject.transform.position.x + 0.3f, this.gameObject.transform.position.y), Quaternion.identity);
+            Instantiate(BadEffect, new Vector2(this.gameObject.transform.position.x + 0.3f, this.gameObject.transform.position.y), Quaternion.identity);
 
 
 
@@ -512,7 +510,7 @@ public class Hero : MonoBehaviour
             {
                 AudioSource.PlayClipAtPoint(Get_Bad_Sound, this.transform.position);
             }
-            Instantiate(GoodEffect, new Vector2(coll.gameObject.transform.position.x + 0.3f, coll.gameObject.transform.position.y), Quaternion.identity);
+            Instantiate(BadEffect, new Vector2(coll.gameObject.transform.position.x + 0.3f, coll.gameObject.transform.position.y), Quaternion.identity);
 
 
 

@@ -15,12 +15,12 @@ namespace UnityEngine
         public static float timeScale = 1f;
         // A frame is 1/60 s of real time: deltaTime = timeScale / 60.
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
+        internal static float time;
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
 
     public struct Touch
     {

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -205,15 +206,18 @@ public class MenuTests : Play
         Assert.Equal(0, Global.GravityRun_InifinateMoney);
     }
 
+    // What sending the score, unlocking achievements 1 to 5 and showing them prints.
+    static string Reported(string manager, string score) =>
+        Printed(Enumerable.Range(1, 5).Select(i => "send " + manager + " Unlock_Achievement" + i)
+            .Prepend("send " + manager + " LeaderBoard_Point_Send" + score).Append("send " + manager + " Show_Achievement_List").ToArray());
+
     [Fact]
     public void Signed_in_player_sends_the_rank_best_unlocks_achievements_and_signs_out()
     {
         PlayerPrefs.SetInt("DashPointInifinate", 42);
         Menu();
         Do("account ann", "send GameCase1 GPGS_Login");
-        string shown = Printed("send GameCase1 LeaderBoard_Point_Send", "send GameCase1 Unlock_Achievement1",
-            "send GameCase1 Unlock_Achievement2", "send GameCase1 Unlock_Achievement3", "send GameCase1 Unlock_Achievement4",
-            "send GameCase1 Unlock_Achievement5", "send GameCase1 Show_Achievement_List");
+        string shown = Reported("GameCase1", "");
         Assert.Contains("Leaderboard LEADERBOARD_ID_PLACEHOLDER: 42", shown);
         for (int i = 1; i <= 5; i++)
             Assert.Contains("Achievement ACHIEVEMENT_" + i + "00_ID_PLACEHOLDER: 100%", shown);
@@ -229,9 +233,7 @@ public class MenuTests : Play
         Run();
         Assert.DoesNotContain("Leaderboard", Printed("send GRManger LeaderBoard_Point_Send 77"));
         Social.localUser.Authenticate(success => { });
-        string shown = Printed("send GRManger LeaderBoard_Point_Send 77", "send GRManger Unlock_Achievement1",
-            "send GRManger Unlock_Achievement2", "send GRManger Unlock_Achievement3", "send GRManger Unlock_Achievement4",
-            "send GRManger Unlock_Achievement5", "send GRManger Show_Achievement_List");
+        string shown = Reported("GRManger", " 77");
         Assert.Contains("Leaderboard YOUR_LEADERBOARD_ID: 77", shown);
         for (int i = 1; i <= 5; i++)
             Assert.Contains("Achievement YOUR_ACHIEVEMENT_" + i + "_ID: 100%", shown);

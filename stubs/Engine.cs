@@ -121,10 +121,13 @@ namespace UnityEngine
                     Call(b, message, null);
         }
 
-        internal static void Message(GameObject o, string message)
+        // Calls the method on each of the object's behaviours; false when none has it.
+        internal static bool Message(GameObject o, string message, object arg = null)
         {
+            bool received = false;
             foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList())
-                Call(b, message, null);
+                received |= Call(b, message, arg);
+            return received;
         }
 
         // Calls the method of that name, public or private, converting the argument to its parameter.

@@ -85,10 +85,7 @@ namespace UnityEngine
         // Calls the public or private method of that name on each of this object's behaviours.
         public void SendMessage(string methodName, object value)
         {
-            bool received = false;
-            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
-                received |= Engine.Call(behaviour, methodName, value);
-            if (!received)
+            if (!Engine.Message(this, methodName, value))
                 Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
 

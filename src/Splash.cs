@@ -54,10 +54,10 @@ public class Splash : MonoBehaviour
                     Debug.Log("Login failed for some reason");
                 }
             });
-            // Set right after the request, not in the callback, so the player can continue before
-            // sign-in finishes or when it fails.
-            Social_Load_Ok = true;
         }
+        // Set right after the request, not in the callback, so the player can continue before
+        // sign-in finishes, when it fails, or when already signed in.
+        Social_Load_Ok = true;
     }
 
 

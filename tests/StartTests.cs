@@ -14,6 +14,10 @@ public class StartTests : Play
         Assert.Equal("Splash", Scene);
         Do("key", "frames 1");
         Assert.Equal("GameCase 1", Scene);
+        Do("frames 1");
+        Host.Start("Splash");
+        Do("frames 1", "key", "frames 1");
+        Assert.Equal("GameCase 1", Scene);
     }
 
     [Fact]

@@ -223,8 +223,8 @@ public class GameCase1 : MonoBehaviour {
         }
         //===============Level-mode-exercise-==============================
         string Temp_DashRunSaveLevelArray = string.Empty;
-        // Builds 200 "-1" entries joined by '|', with no separator after the last one, e.g.
-        // "-1|-1|...|-1".
+        // Builds 199 "-1" entries and the slot-199 marker 100 joined by '|', with no separator
+        // after the last one, e.g. "-1|-1|...|100", so a new array never takes the one-time reset.
         for (int i = 0; i < 200; i++)
         {
             if (i != 199)
@@ -233,7 +233,7 @@ public class GameCase1 : MonoBehaviour {
             }
             else
             {
-                Temp_DashRunSaveLevelArray = Temp_DashRunSaveLevelArray + "-1";
+                Temp_DashRunSaveLevelArray = Temp_DashRunSaveLevelArray + "100";
             }
         }
         if (PlayerPrefs.HasKey("DashPointNormal"))

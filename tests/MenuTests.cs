@@ -13,7 +13,7 @@ public class MenuTests : Play
         Assert.True(PlayerPrefs.HasKey("DashPointNormal"));
         Assert.Equal(0, PlayerPrefs.GetInt("DashPointNormal"));
         Assert.True(PlayerPrefs.HasKey("InifinateMoney") && PlayerPrefs.HasKey("DashPointInifinate"));
-        Assert.Equal(Save(-1, 0, -1), PlayerPrefs.GetString("DashRunSaveLevelArray"));
+        Assert.Equal(Save(-1, 0), PlayerPrefs.GetString("DashRunSaveLevelArray"));
         Assert.Equal("1/120", Text("Stage"));
         Assert.Equal("1", Text("Speed"));
         Assert.Equal("[$-0] : 0", Text("Rank"));
@@ -58,14 +58,26 @@ public class MenuTests : Play
     }
 
     [Fact]
+    public void A_new_save_skips_the_slot_199_reset_so_a_clear_closed_before_the_unlock_stays()
+    {
+        Run();
+        Touch(Manager.Finish_Line);
+        Do("frames 101", "send Hero Close_Button_Click", "frames 1");
+        Assert.Equal("<color=#FFFFFF>[ Completed ]</color>", Text("Clear"));
+        Global.GRStarted = 0;
+        Menu();
+        Assert.Equal("<color=#FFFFFF>[ Completed ]</color>", Text("Clear"));
+    }
+
+    [Fact]
     public void Save_array_reads_and_writes_one_entry_and_ignores_stages_outside_it()
     {
         GameCase1 menu = Menu();
         menu.PlayerPrefs_Data_Modify(3, 2);
         Assert.Equal(2, menu.prefscase_vs_stage_vs_point(3));
-        Assert.Equal(Save(3, 2, -1), PlayerPrefs.GetString("DashRunSaveLevelArray"));
+        Assert.Equal(Save(3, 2), PlayerPrefs.GetString("DashRunSaveLevelArray"));
         menu.PlayerPrefs_Data_Modify(250, 4);
-        Assert.Equal(Save(3, 2, -1), Global.DashRunSaveLevelArray);
+        Assert.Equal(Save(3, 2), Global.DashRunSaveLevelArray);
         Assert.Equal(0, menu.prefscase_vs_stage_vs_point(250));
 
         Hero hero = new GameObject("Hero").AddComponent<Hero>();

@@ -288,7 +288,7 @@ public class Hero : MonoBehaviour
                     }
 
                     // 화면 터치 시 다음 스테이지 이동
-                    if (Input.anyKeyDown)
+                    if (Input.anyKeyDown && Stage_End_ClicK_OK == false)
                     {
                         if (Global.AD_OK)
                         {
@@ -305,11 +305,13 @@ public class Hero : MonoBehaviour
                         {
                             SceneManager.LoadScene("GameCase 1");
                         }
+                        Stage_End_ClicK_OK = true;
                     }
 
 
-                    // At frame 200 the fail screen advances even without a touch.
-                    if (End_Control_cnt == 200) //이건 자동으로 팝업됨
+                    // At frame 200 the fail screen advances even without a touch, unless a touch
+                    // already did.
+                    if (End_Control_cnt == 200 && Stage_End_ClicK_OK == false) //이건 자동으로 팝업됨
                     {
                         if (Global.AD_OK)
                         {
@@ -326,6 +328,7 @@ public class Hero : MonoBehaviour
                         {
                             SceneManager.LoadScene("GameCase 1");
                         }
+                        Stage_End_ClicK_OK = true;
                     }
                     
                 }

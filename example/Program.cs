@@ -96,11 +96,12 @@ public static class Host
             target.SendMessage(method, arg);
     }
 
-    // The physics stand-in: the hero touches the nearest live object with that tag.
+    // The physics stand-in: the hero touches the nearest live object with that tag whose collider is on.
     static void Contact(string tag)
     {
         GameObject hero = GameObject.Find("Hero");
-        GameObject other = hero == null ? null : GameObject.FindGameObjectsWithTag(tag).OrderBy(o => Distance(o, hero)).FirstOrDefault();
+        GameObject other = hero == null ? null : GameObject.FindGameObjectsWithTag(tag)
+            .Where(o => o.GetComponent<Collider2D>()?.enabled != false).OrderBy(o => Distance(o, hero)).FirstOrDefault();
         if (other == null)
         {
             Console.WriteLine("nothing tagged " + tag + " to touch");

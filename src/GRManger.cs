@@ -830,11 +830,12 @@ public class GRManger : MonoBehaviour
         {
             if (GoodBird_P[i])
             {
-                // Renderer is re-enabled before the object returns to the pool, so a reused bird
-                // comes back visible.
+                // Renderer and collider are re-enabled before the object returns to the pool, so a
+                // reused bird comes back visible and collectable.
                 if ((GoodBird_P[i].transform.position.x < -10f))
                 {
                     GoodBird_P[i].gameObject.GetComponent<Renderer>().enabled = true;
+                    GoodBird_P[i].gameObject.GetComponent<Collider2D>().enabled = true;
                     Pool_GoodBird.RemoveItem(GoodBird_P[i]);
                     GoodBird_P[i] = null;
                 }

@@ -381,8 +381,10 @@ public class Hero : MonoBehaviour
         {
            Get_Good_Count++;
             
-            // The pickup is hidden rather than destroyed, so its collider stays in the scene.
+            // The pickup is hidden and its collider switched off rather than destroyed, so it
+            // scores once and the pool can hand it out again.
             coll.gameObject.GetComponent<Renderer>().enabled = false;
+            coll.enabled = false;
 
             Global.GravityRun_Point++;
 

@@ -715,9 +715,12 @@ public class GameCase1 : MonoBehaviour {
         PopupGPGS_Ok.SetActive(false);
         PopupUnityAds_Ok.SetActive(false);
 
-        // Unlike Stage_up and Stage_down, this path does not cap the mode at 3 before calling
-        // Game_Mode.
+        // Same cap at 3 as Stage_up and Stage_down before calling Game_Mode.
         Global.GravityRun_Game_Mode = prefscase_vs_stage_vs_point(Global.GravityRun_Level) + 1;
+        if (Global.GravityRun_Game_Mode >= 3)
+        {
+            Global.GravityRun_Game_Mode = 3;
+        }
         Game_Mode(Global.GravityRun_Game_Mode);
         _textStage_2.text = (Global.GravityRun_Level + 1).ToString() + "/" + (Global.GravityRun_MaxLevel + 1).ToString();
         _text_Clear_Level.text = "<color=#FFFFFF>[ " + Level_Text_2[prefscase_vs_stage_vs_point(Global.GravityRun_Level) + 1].ToString() + " ]</color>";

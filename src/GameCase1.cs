@@ -100,6 +100,15 @@ public class GameCase1 : MonoBehaviour {
             bannerView.Hide();
         }
     }
+
+    void OnDestroy()
+    {
+        // Start builds a new banner on every menu load, so the old one is released with the menu.
+        if (Global.AD_OK)
+        {
+            bannerView.Destroy();
+        }
+    }
     
 //=============================================================
 

@@ -104,6 +104,7 @@ namespace UnityEngine
                 return;
             if (o.activeSelf)
                 Message(o, "OnDisable");
+            Message(o, "OnDestroy");
             o.destroyed = true;
             objects.Remove(o);
         }

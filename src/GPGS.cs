@@ -23,7 +23,7 @@ public class GPGS : MonoBehaviour {
 
     public void GPGS_Login()
     {
-        // If the user is already signed in, nothing happens here and no scene is loaded.
+        // If the user is already signed in, the menu scene loads at once.
         if (!Social.localUser.authenticated)
         {
             Social.localUser.Authenticate((bool success) =>
@@ -44,6 +44,10 @@ public class GPGS : MonoBehaviour {
                 }
             });
 
+        }
+        else
+        {
+            SceneManager.LoadScene("GameCase 1");
         }
     }
 

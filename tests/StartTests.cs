@@ -39,6 +39,10 @@ public class StartTests : Play
         Assert.Equal("id-ann", login._id.text);
         Assert.Equal("ann", login._user_name.text);
         Assert.Equal("GameCase 1", Scene);
+        Do("frames 1");
+        Host.Start("GPGS");
+        Do("frames 1");
+        Assert.Equal("GameCase 1", Scene);
         login.Logout();
         Assert.False(Social.localUser.authenticated);
     }
